@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it adds no behaviour by itself.
+/// </summary>
+public class MalusScore : MonoBehaviour
+{
+
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class Repos : MonoBehaviour {
+
+    private GameObject getPanel;
+    private PlayerController getPlayC;
+
+    private string nameSprite;
+    
+    public GameObject lightR;
+    public GameObject lightL;
+    private GameObject[] lights;
+
+	// Use this for initialization
+	void Start () {
+        GameObject accel = GameObject.FindWithTag("accel");
+        // nameSprite is read once at start, so later button presses do not change it.
+        nameSprite = accel.GetComponent<UIButton>().state.ToString();
+
+        GameObject frei = GameObject.FindWithTag("freinage");
+
+        nameSprite = frei.GetComponent<UIButton>().state.ToString();
+
+	}
+
+    /// <summary>
+    /// Decelerates every physics step while nameSprite is not Pressed; the first call only caches
+    /// the player controller.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (nameSprite != "Pressed")
+        {
+            // si il ny a pas de playercontroller on lui donne
+            if (getPlayC == null)
+            {
+                getPlayC = PlayerController.instance;
+            }
+
+            else
+            {
+                getPlayC.Deceleration();
+            }
+
+
+
+            // The light array is fetched on the first pass; indices 2 and 3 require at least four
+            // objects tagged LightArP.
+            if(lights == null){
+                lights = GameObject.FindGameObjectsWithTag("LightArP");
+            }
+
+            else if(lights[0].GetComponent<Light>().intensity >= 0){
+                lights[2].GetComponent<Light>().intensity -= 0.4f;
+                lights[3].GetComponent<Light>().intensity -= 0.4f;
+            }
+
+            else if(lights[0].GetComponent<Light>().intensity < 0){
+                lights[2].GetComponent<Light>().intensity -= 0.4f;
+                lights[3].GetComponent<Light>().intensity -= 0.4f;
+            }
+        }
+
+    }
+}
