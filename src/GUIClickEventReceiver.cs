@@ -25,6 +25,7 @@ public class GUIClickEventReceiver : MonoBehaviour
 	public void Start()
 	{
 		nguiManager = NGUIManager.instance;
+		playerCar = GameObject.FindWithTag("Player");
 
         m_ok = false;
 	}
@@ -61,8 +62,6 @@ public class GUIClickEventReceiver : MonoBehaviour
 		case ClickType.Menu:
 
 			
-			// playerCar is never assigned in this class, so this and every other use of playerCar
-			// here works only if the field is set elsewhere.
 			DontDestroyOnLoad(playerCar);
 			Application.LoadLevel("Menu");
 			

@@ -17,6 +17,7 @@ public class PressButtonFre : MonoBehaviour {
 
 		getManage = GameObject.FindWithTag("PanelGame");
 		gameMana = getManage.GetComponent<GameManager>();
+		getPlayC = PlayerController.instance;
 	}
 
 	void OnPress()

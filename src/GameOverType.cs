@@ -1,0 +1,6 @@
+// Cause de la fin de partie
+public enum GameOverType {
+	Wall,
+	Pit,
+	Obstacle
+}

@@ -1,0 +1,4 @@
+// Pente d'une plateforme de route
+public enum PlatformSlope {
+	None
+}
