@@ -7,8 +7,8 @@ public static class GameScene
 {
 	public static void Build()
 	{
-		// Interface: HUD, pause, end and win panels under the object tagged PanelGame
-		// Far above the road, so that the buttons' colliders never touch the car
+		// Interface: HUD, pause, end and win panels under the object tagged PanelGame; far above the
+		// road, so that the buttons' colliders never touch the car
 		GameObject root = Make.Obj("UI Root");
 		root.transform.position = new Vector3(0, 500f, 0);
 		Make.Add<Camera>(Make.Obj("Camera_UI", root)).orthographicSize = 1f;

@@ -20,7 +20,16 @@ public static class Host
 		Prefabs.Register();
 		PlayerCar.Build();
 		Application.LoadLevel("Menu");
+		Frame();
+	}
+
+	// One frame; when it loads a level, one more so that the new scene has started before the next tap.
+	static void Frame()
+	{
+		bool loading = Application.isLoadingLevel;
 		Engine.Frame();
+		if (loading)
+			Engine.Frame();
 	}
 
 	public static GameObject Find(string name)
@@ -44,6 +53,25 @@ public static class Host
 		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)
 			return true;
+		try
+		{
+			if (!Command(w))
+				return false;
+		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is NullReferenceException)
+		{
+			Console.WriteLine(Usage);
+		}
+		if (Application.quitRequested)
+		{
+			Console.WriteLine("(the application quit)");
+			return false;
+		}
+		return true;
+	}
+
+	static bool Command(string[] w)
+	{
 		GameObject go = w.Length > 1 ? Find(w[1]) : null;
 		switch (w[0])
 		{
@@ -54,7 +82,7 @@ public static class Host
 			if (Tappable(go, w))
 			{
 				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-				Engine.Frame();
+				Frame();
 			}
 			break;
 		case "hold":
@@ -87,7 +115,7 @@ public static class Host
 			break;
 		case "key":
 			Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
-			Engine.Frame();
+			Frame();
 			break;
 		case "send":
 			if (Has(go, w))
@@ -96,6 +124,8 @@ public static class Host
 					go.SendMessage(w[2]);
 				else
 					go.SendMessage(w[2], Arg(string.Join(" ", w.Skip(3))));
+				if (Application.isLoadingLevel)
+					Frame();
 			}
 			break;
 		case "show":
@@ -120,11 +150,6 @@ public static class Host
 			Console.WriteLine(Usage);
 			break;
 		}
-		if (Application.quitRequested)
-		{
-			Console.WriteLine("(the application quit)");
-			return false;
-		}
 		return true;
 	}
 
@@ -147,10 +172,14 @@ public static class Host
 		return false;
 	}
 
+	// true/false, an int, a float, else the text.
 	static object Arg(string s)
 	{
 		int i;
 		float f;
+		bool b;
+		if (bool.TryParse(s, out b))
+			return b;
 		if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
 			return i;
 		if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
@@ -164,8 +193,10 @@ public static class Host
 		List<GameObject> shown = Engine.Objects.Where(o => o.activeInHierarchy).ToList();
 		Console.WriteLine("scene: " + Application.loadedLevelName);
 		Console.WriteLine("panels: " + string.Join(", ", shown.Where(o => o.name.StartsWith("Panel")).Select(o => o.name)));
+		// A button whose UIButton is off shows its disabled sprite: "(off)".
 		Console.WriteLine("buttons: " + string.Join(", ", shown.Where(o => o.GetComponent<UISprite>() != null
-			&& o.GetComponent<Collider>() != null && o.GetComponent<Collider>().enabled).Select(o => o.name)));
+			&& o.GetComponent<Collider>() != null && o.GetComponent<Collider>().enabled)
+			.Select(o => o.GetComponent<UIButton>() != null && !o.GetComponent<UIButton>().enabled ? o.name + " (off)" : o.name)));
 		foreach (GameObject o in shown)
 		{
 			UILabel label = o.GetComponent<UILabel>();

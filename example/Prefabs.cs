@@ -6,22 +6,14 @@ public static class Prefabs
 	public static void Register()
 	{
 		// Traffic, by the names in the lane spawners: left lanes, right lanes, right lanes oncoming
-		string[] models = { "movingObstacle", "Pickup_IG", "citroen_c2", "citroen_ds5", "FIAT_2010", "Ford", "Smart" };
-		foreach (string model in models)
+		Traffic<MoveCarFirstWAy>("movingObstacle1Lane", "movingObstacle", "carFirstLane");
+		Traffic<MoveCar>("movingObstacleSecLane", "movingObstacle", "carSecLane");
+		Traffic<MoveCarSC>("movingObstacleSecLaneSC", "movingObstacle", "carSecLaneSC");
+		foreach (string model in new[] { "Pickup_IG", "citroen_c2", "citroen_ds5", "FIAT_2010", "Ford", "Smart" })
 		{
-			string m = model;
-			if (m == "movingObstacle")
-			{
-				Engine.RegisterPrefab("movingObstacle1Lane", () => TrafficCar<MoveCarFirstWAy>("movingObstacle1Lane", m, "carFirstLane"));
-				Engine.RegisterPrefab("movingObstacleSecLane", () => TrafficCar<MoveCar>("movingObstacleSecLane", m, "carSecLane"));
-				Engine.RegisterPrefab("movingObstacleSecLaneSC", () => TrafficCar<MoveCarSC>("movingObstacleSecLaneSC", m, "carSecLaneSC"));
-			}
-			else
-			{
-				Engine.RegisterPrefab(m + "_obs1L", () => TrafficCar<MoveCarFirstWAy>(m + "_obs1L", m, "carFirstLane"));
-				Engine.RegisterPrefab(m + "_obs2L", () => TrafficCar<MoveCar>(m + "_obs2L", m, "carSecLane"));
-				Engine.RegisterPrefab(m + "_obs2LSC", () => TrafficCar<MoveCarSC>(m + "_obs2LSC", m, "carSecLaneSC"));
-			}
+			Traffic<MoveCarFirstWAy>(model + "_obs1L", model, "carFirstLane");
+			Traffic<MoveCar>(model + "_obs2L", model, "carSecLane");
+			Traffic<MoveCarSC>(model + "_obs2LSC", model, "carSecLaneSC");
 		}
 
 		// Music (MusicManage puts a clip on it)
@@ -54,6 +46,11 @@ public static class Prefabs
 		});
 	}
 
+	static void Traffic<T>(string name, string model, string tag) where T : MoveCarSC
+	{
+		Engine.RegisterPrefab(name, () => TrafficCar<T>(name, model, tag));
+	}
+
 	// One traffic car: the spawner of its lane calls its mover, SwitchingLane changes lanes with the
 	// blinkers, the walls recycle it by its tag.
 	static GameObject TrafficCar<T>(string name, string model, string tag) where T : MoveCarSC
@@ -76,7 +73,11 @@ public static class Prefabs
 
 		Build.Add<T>(car);
 		SwitchingLane switching = Build.Add<SwitchingLane>(car);
-		switching.moveBetweenLane = true;
+		// Only the cars their spawner leaves at yaw 0 change lanes: a lane change steers toward yaw 0,
+		// so it would swing a car at yaw 180 round
+		switching.moveBetweenLane = (model == "Pickup_IG") == (typeof(T) == typeof(MoveCarSC));
+		// Waits between steps of a lane change long enough for the car to reach the other lane
+		switching.timeBetweenSwitchLane = 0.5f;
 		switching.rightCligno = Blinker("ClignoD", car, 0.8f);
 		switching.leftCligno = Blinker("ClignoG", car, -0.8f);
 		Build.Add<CollisionAvObs>(car);
