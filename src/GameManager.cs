@@ -25,6 +25,8 @@ public class GameManager : MonoBehaviour
 
 	private float missionTime;
 	private int collisions;
+	// La voiture est gardée d'une scène à l'autre et son Start ne tourne qu'à sa première partie
+	private static PlayerController startedPlayer;
 
 	public void Awake()
 	{
@@ -42,6 +44,12 @@ public class GameManager : MonoBehaviour
 			onPlayerSpawn();
 		}
 		player.startGame();
+		// Parties suivantes : son Start est rappelé (place de départ, intro, son des étincelles)
+		if (startedPlayer == player)
+		{
+			player.Start();
+		}
+		startedPlayer = player;
 		gameActive = true;
 		collisions = 0;
 
