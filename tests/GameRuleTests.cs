@@ -80,10 +80,10 @@ public class GameRuleTests
 	public void GameOverHappensOnceAndAWinAfterItDoesNothing()
 	{
 		FreeDrive();
-		int ads = Engine.Logged.Count(l => l.Contains("StartInterstitialAd"));
+		int banners = Engine.Logged.Count(l => l.Contains("CreateAdBanner"));
 		GameManager.instance.gameOver(GameOverType.Wall, true);
 		GameManager.instance.gameOver(GameOverType.Obstacle, true);
-		Assert.Equal(ads + 1, Engine.Logged.Count(l => l.Contains("StartInterstitialAd")));
+		Assert.Equal(banners + 1, Engine.Logged.Count(l => l.Contains("CreateAdBanner")));
 		GameManager.instance.WinGame();
 		Assert.True(Host.Find("Panel_EndGame").activeInHierarchy);
 		Assert.False(Host.Find("Panel_Win").activeInHierarchy);
