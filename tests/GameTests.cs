@@ -130,8 +130,10 @@ public class GameTests
 		Assert.True(Shown("Panel_EndGame"));
 		Host.Run("tilt -0.3");
 		Host.Run("click Button_EndRestart");
+		Host.Run("frames 150");
 		Assert.True(Shown("Panel_InGame"));
 		Assert.False(Shown("Panel_EndGame"));
+		Assert.True(GameObject.FindWithTag("MainCamera").GetComponent<CameraFollowCockpit>().enabled);
 		Host.Run("click Button_Pause");
 		Host.Run("click Button_Menu");
 		Assert.Equal("Menu", Application.loadedLevelName);
