@@ -109,7 +109,8 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	// Remet la partie à zéro (l'appelant recharge ensuite la scène) ; startNow : la relancer aussitôt
+	// Remet la partie à zéro ; l'appelant recharge ensuite la scène, dont le GUIManager relance la
+	// partie (startNow n'a donc rien à démarrer ici)
 	public void restartGame(bool startNow)
 	{
 		if (gamePaused)
@@ -119,10 +120,6 @@ public class GameManager : MonoBehaviour
 		gameActive = false;
 		start = pass = lockOnDecompte = passMiss = false;
 		collisions = 0;
-		if (startNow)
-		{
-			startGame(true);
-		}
 	}
 
 	// Le joueur a touché un obstacle : fin de partie au bout de maxCollisions chocs
