@@ -76,7 +76,7 @@ public static class Prefabs
 		// Only the cars their spawner leaves at yaw 0 change lanes: a lane change steers toward yaw 0,
 		// so it would swing a car at yaw 180 round
 		switching.moveBetweenLane = (model == "Pickup_IG") == (typeof(T) == typeof(MoveCarSC));
-		// Waits between steps of a lane change long enough for the car to reach the other lane
+		// A car waits 3 s (6 steps) on its lane after each change
 		switching.timeBetweenSwitchLane = 0.5f;
 		switching.rightCligno = Blinker("ClignoD", car, 0.8f);
 		switching.leftCligno = Blinker("ClignoG", car, -0.8f);

@@ -88,6 +88,7 @@ public class CameraFollow : MonoBehaviour {
 			count += 1f*Time.smoothDeltaTime;
 			pos.x = target.position.x + Random.Range(-0.05f,0.05f);
 			pos.y = 3.3f;
+			pos.z = target.position.z - 6.3f;
 			transform.position = pos;
 			
 			

@@ -89,6 +89,8 @@ public class CameraFollowCockpit : MonoBehaviour {
 		while (count <= 0.2f) {
 			count += 1f*Time.smoothDeltaTime;
 			pos.x = target.position.x + Random.Range(-0.05f,0.05f);
+			pos.y = target.position.y+1.5f;
+			pos.z = target.position.z + 0.4f;
 			transform.position = pos;
 			
 			

@@ -124,10 +124,8 @@ public class GUIManager : MonoBehaviour
 			}
 		}
 		
-		if(gameManager.gamePaused == false)
+		if(gameManager.gamePaused == false && getPlayC != null)
 		{
-			// This reads getPlayC without a null check, so it throws while the player controller
-			// has not been found.
 			if(inGameDistance.text != string.Empty + (int)getPlayC.totalMoveDistance + " m")
 			{
 				inGameDistance.text =  string.Empty + (int)getPlayC.totalMoveDistance + " m";

@@ -13,7 +13,7 @@ public class GyroController : MonoBehaviour {
 
     void Start() {
 
-        rotFix = new Quaternion();
+        rotFix = Quaternion.identity;
 
         Transform parent = transform.parent;
         // Puts a new parent between the camera and its old parent, so gyro rotation stays local.

@@ -92,9 +92,8 @@ public class MissionManager : MonoBehaviour {
 			afficheNbBonus=false;
 			// Shows the next level number, e.g. "M3" while level 2 is played.
 			currentJob="M"+(getPlayLvl+1);
-			// Stays true on every later frame, so WinGame and the event fire each frame; only the
-			// block below is guarded.
-			if(dataManager.getScore(false) >= kilometre) 
+			// alreayPass, set below on the first pass, keeps WinGame and the event to one call.
+			if(dataManager.getScore(false) >= kilometre && !alreayPass) 
 			{
 				missionComplete(MissionType.Mission1,(int)(activeMissions[0]));
 

@@ -901,9 +901,8 @@ public class PlayerController : MonoBehaviour
       lightL.light.intensity = 0f;
       lightR.light.intensity = 0f;
 
-      // Acceleration jumps straight to the maximum coefficient. Any limit set by Slow or
-      // Deceleration is overwritten on every frame that calls this.
-      coefSpeed = maxSpeedCoeff;
+      // Each call adds the acceleration to the coefficient, up to the maximum below.
+      coefSpeed += coefAccel;
 
       if (speedCar < maxSpeedCar)
         speedCar = coefSpeed * 20;

@@ -6,6 +6,8 @@ public class Repos : MonoBehaviour {
     private PlayerController getPlayC;
 
     private string nameSprite;
+    private GameObject accel;
+    private GameObject frei;
     
     public GameObject lightR;
     public GameObject lightL;
@@ -13,11 +15,10 @@ public class Repos : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject accel = GameObject.FindWithTag("accel");
-        // nameSprite is read once at start, so later button presses do not change it.
+        accel = GameObject.FindWithTag("accel");
         nameSprite = accel.GetComponent<UIButton>().state.ToString();
 
-        GameObject frei = GameObject.FindWithTag("freinage");
+        frei = GameObject.FindWithTag("freinage");
 
         nameSprite = frei.GetComponent<UIButton>().state.ToString();
 
@@ -29,6 +30,12 @@ public class Repos : MonoBehaviour {
     /// </summary>
     void FixedUpdate()
     {
+        // Read again each step: while either pedal is pressed the car does not decelerate.
+        nameSprite = accel.GetComponent<UIButton>().state.ToString();
+        if (nameSprite != "Pressed")
+        {
+            nameSprite = frei.GetComponent<UIButton>().state.ToString();
+        }
         if (nameSprite != "Pressed")
         {
             // si il ny a pas de playercontroller on lui donne

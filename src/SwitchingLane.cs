@@ -73,10 +73,10 @@ public class SwitchingLane : MonoBehaviour {
                             switchingLane = (UnityEngine.Random.value > 0.5f);
                         }
 
-                        if (!chooseNewGoal && !isWaiting)
+                        if (!chooseNewGoal && !isWaiting && !switchingLane)
                         {
-                            // A new coroutine can start each physics step while the flags allow
-                            // it; isWaiting and chooseNewGoal are the only guards against overlap.
+                            // No wait while a lane change is under way: switchLane starts it on
+                            // arrival.
                             StartCoroutine(waitingFor());
                         }
                         else
@@ -94,7 +94,7 @@ public class SwitchingLane : MonoBehaviour {
                         }
 
 
-                          if (!chooseNewGoal && !isWaiting)
+                          if (!chooseNewGoal && !isWaiting && !switchingLane)
                          {
                              StartCoroutine(waitingFor());
                          }
@@ -115,7 +115,7 @@ public class SwitchingLane : MonoBehaviour {
 		
 									}
 									
-									if(!chooseNewGoal && !isWaiting){
+									if(!chooseNewGoal && !isWaiting && !switchingLane){
 										StartCoroutine(waitingFor());
 									}else{
 										StartCoroutine(switchLane(posLeftIncoming,posRightIncoming));
@@ -217,18 +217,18 @@ public class SwitchingLane : MonoBehaviour {
 			{
 				if(goal>0)
 				{
-					transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.x,-3.5f,-0.6f),Time.deltaTime*2.0f);
+					transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.eulerAngles.x,-3.5f,-0.6f),Time.deltaTime*2.0f);
 				}
 				else
 				{
-					transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.rotation.x,3.5f,-0.6f),Time.deltaTime*2.0f);
+					transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(transform.eulerAngles.x,3.5f,-0.6f),Time.deltaTime*2.0f);
 				}
 				
 				
 				
 				// The interpolation factor is per-step, so the approach eases out and needs the
 				// 0.25 snap threshold to finish.
-				transform.position = Vector3.Slerp(transform.position,new Vector3(goal,transform.position.y,transform.position.z),Time.deltaTime*1.5f);
+				transform.position = Vector3.Lerp(transform.position,new Vector3(goal,transform.position.y,transform.position.z),Time.deltaTime*1.5f);
 				
 				diff = Mathf.Abs(transform.localPosition.x-goal);
 

@@ -17,11 +17,17 @@ public class animCligno : MonoBehaviour {
 			getLight=gameObject.GetComponent<Light>();
 		}else
 		{
-			if(transform.gameObject.activeSelf)
+			// timeToWait stays above 0 while a blink runs, so only one runs at a time.
+			if(transform.gameObject.activeSelf && timeToWait <= 0)
 			{
 				StartCoroutine(AnimLight());
 			}
 		}
+	}
+	
+	// Deactivation stops the blink, so the next one starts afresh.
+	void OnDisable () {
+		timeToWait = 0;
 	}
 	
 	IEnumerator AnimLight()

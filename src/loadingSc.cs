@@ -6,8 +6,15 @@ using UnityEngine;
 public class loadingSc : MonoBehaviour {
    public Texture loadingTexture;
    private bool loading=true;
+   private static loadingSc instance;
  
  void Awake(){
+  // Only the first cover is kept: the copy in a scene loaded again goes at once.
+  if(instance != null){
+    Destroy(gameObject);
+    return;
+  }
+  instance = this;
   // Survives scene changes so the cover is drawn during the load itself.
   DontDestroyOnLoad( gameObject );
  }

@@ -63,14 +63,19 @@ public class GameTests
 	{
 		Enter("Easy", "bouton_Paris");
 		Host.Run("frames 260");
+		Assert.True(int.Parse(Text("Label_Vitesse")) < 80);
 		int before = Distance();
-		Host.Run("hold accel 50");
-		Assert.InRange(Distance() - before, 30, 40);
+		Light rear = GameObject.FindGameObjectsWithTag("LightArP")[2].GetComponent<Light>();
+		float dimmed = rear.intensity;
+		Host.Run("hold accel 150");
+		Assert.Equal(dimmed, rear.intensity);
+		Assert.InRange(Distance() - before, 80, 100);
 		Assert.Equal("130", Text("Label_Vitesse"));
 		PlayerController player = PlayerController.instance;
 		Host.Run("hold freinage 5");
-		Assert.True(player.coefSpeed < player.maxSpeedCoeff);
 		Assert.True(player.lightL.GetComponent<Light>().intensity > 0);
+		Host.Run("frames 1");
+		Assert.True(player.coefSpeed < player.maxSpeedCoeff);
 		Assert.False(player.etincelleL.isPlaying);
 		Host.Run("tilt -0.3");
 		Host.Run("frames 30");
@@ -87,14 +92,19 @@ public class GameTests
 		Host.Run("frames 260");
 		GameObject[] cars = GameObject.FindGameObjectsWithTag("carSecLaneSC");
 		float[] z = cars.Select(c => c.transform.position.z).ToArray();
-		int recycled = 0;
+		SwitchingLane[] changers = cars.Select(c => c.GetComponent<SwitchingLane>()).Where(s => s.moveBetweenLane).ToArray();
+		int recycled = 0, blinking = 0;
 		for (int i = 0; i < 200; i++)
 		{
 			float[] last = cars.Select(c => c.transform.position.z).ToArray();
 			Host.Run("frames 1");
 			recycled += cars.Where((c, k) => c.transform.position.z > last[k] + 50).Count();
+			// A lane change blinks until the car is there; only then does it wait
+			blinking += changers.Count(s => s.rightCligno.activeSelf || s.leftCligno.activeSelf);
+			Assert.DoesNotContain(changers, s => s.isWaiting && (s.rightCligno.activeSelf || s.leftCligno.activeSelf));
 		}
 		Assert.True(recycled > 0);
+		Assert.True(blinking > 0);
 		Assert.Contains(cars, c => c.transform.position.z < z[System.Array.IndexOf(cars, c)] - 100);
 		Assert.Equal(7, Count("carSecLaneSC"));
 		Assert.All(cars, c => Assert.True(c.transform.position.z > -35));
@@ -145,8 +155,13 @@ public class GameTests
 	{
 		Enter("Easy", "Level0");
 		PlayerController.instance.maxCollisions = 1000;
-		Host.Run("frames 1300");
+		int completed = 0;
+		MissionManager.instance.onMissionComplete += mission => completed++;
+		Host.Run("frames 260");
+		Host.Run("hold accel 1100");
 		Assert.True(Shown("Panel_Win"));
+		Host.Run("frames 10");
+		Assert.Equal(1, completed);
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerLevel_E"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelPlayer"));
 		Host.Run("click Button_Next");
@@ -167,10 +182,22 @@ public class GameTests
 		Host.Run("frames 150");
 		Assert.False(cam.GetComponent<CameraStatick>().enabled);
 		Assert.True(cam.GetComponent<CameraFollowCockpit>().enabled);
-		Assert.Equal(PlayerController.instance.transform.position.z + 0.4f, cam.transform.position.z, 2);
+		Transform car = PlayerController.instance.transform;
+		Assert.Equal(car.position.z + 0.4f, cam.transform.position.z, 2);
+		// A shake jitters x only: the camera stays at its place behind the car
+		cam.GetComponent<CameraFollowCockpit>().ActiveShake();
+		Host.Run("frames 3");
+		Assert.Equal(car.position.y + 1.5f, cam.transform.position.y, 2);
+		Assert.Equal(car.position.z + 0.4f, cam.transform.position.z, 2);
+		Host.Run("frames 20");
 		Host.Run("click Button_Camera");
 		Assert.True(cam.GetComponent<CameraFollow>().enabled);
 		Assert.False(cam.GetComponent<CameraFollowCockpit>().enabled);
+		Host.Run("frames 2");
+		cam.GetComponent<CameraFollow>().ActiveShake();
+		Host.Run("frames 3");
+		Assert.Equal(car.position.z - 6.3f, cam.transform.position.z, 1);
+		Host.Run("frames 30");
 		Host.Run("click Button_Camera");
 		Assert.False(cam.GetComponent<CameraFollow>().enabled);
 		Assert.True(cam.GetComponent<CameraFollowCockpit>().enabled);
@@ -206,6 +233,8 @@ public class GameTests
 		Host.Run("frames 190");
 		Assert.Equal(0f, light.intensity);
 		Host.Run("frames 20");
+		Assert.Equal(4f, light.intensity);
+		Host.Run("frames 50");
 		Assert.Equal(4f, light.intensity);
 	}
 }

@@ -16,6 +16,12 @@ public class MenuTests
 		Host.Start();
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.NotNull(GameObject.FindWithTag("Player"));
+		// On a device with a gyroscope the menu camera turns with it
+		SystemInfo.supportsGyroscope = true;
+		Input.gyro.attitude = Quaternion.Euler(10, 20, 0);
+		Application.LoadLevel("Menu");
+		Host.Run("frames 2");
+		Assert.True(Quaternion.Euler(10, 20, 0) == Camera.main.transform.localRotation);
 	}
 
 	[Fact]

@@ -154,7 +154,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour b) Message(b, "Awake");
 		}
 
-		// The object's activity in the hierarchy changed: wake its scripts, or stop their coroutines.
+		// The object's activity in the hierarchy changed: wake its scripts, or stop their coroutines and call OnDisable.
 		internal static void ActiveChanged(GameObject go, bool active)
 		{
 			if (go.isAsset || (active && building > 0)) return;
@@ -162,7 +162,11 @@ namespace UnityEngine
 			{
 				if (c.destroyed || go.activeInHierarchy != active) continue;
 				if (active && !c.awoken) Awaken(c);
-				else if (!active && c is MonoBehaviour b) StopCoroutines(b);
+				else if (!active && c is MonoBehaviour b)
+				{
+					StopCoroutines(b);
+					if (c.awoken && b.enabled) Message(b, "OnDisable");
+				}
 			}
 			foreach (Transform t in go.transform.children.ToArray())
 				if (t.gameObject.selfActive) ActiveChanged(t.gameObject, active);
