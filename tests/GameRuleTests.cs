@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Rules under jobs 10-14: DistanceValueList, PlatformObject curves, MissionManager distance per level, GameManager's once-only end and pause events.
+// Rules of driving, missions and the game's end: DistanceValueList, PlatformObject curves, MissionManager distance per level, GameManager's once-only end and pause events.
 public class GameRuleTests
 {
 	[Fact]

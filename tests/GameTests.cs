@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8-16: the game scene set-up, tutorial and countdown, driving, traffic, crash, pause/restart/end/menu, win, cameras, HUD extras.
+// The game scene set-up, tutorial and countdown, driving, traffic, crash, pause/restart/end/menu, win, cameras, HUD extras.
 public class GameTests
 {
 	static void Enter(string difficulty, string target, bool closePopup = true)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Rules of jobs 4-6: map locks (ActiveOrLockBCarte and the Infini branch), level locks (ChangePanneau), ad frequency.
+// Rules of difficulty, levels and maps: map locks (ActiveOrLockBCarte and the Infini branch), level locks (ChangePanneau), ad frequency.
 public class MenuRuleTests
 {
 	static readonly string[] Maps = { "bouton_Paris", "bouton_A4", "bouton_PeriphSud", "bouton_A3", "bouton_PeriphNord", "bouton_A12-A13", "bouton_A14" };

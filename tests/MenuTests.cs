@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-7, 17, 18: start, menu navigation and quit, settings, difficulty, levels, maps, missions, music, CoroutineData.
+// Start, menu navigation and quit, settings, difficulty, levels, maps, missions, music, CoroutineData.
 public class MenuTests
 {
 	static void Run(params string[] lines)
