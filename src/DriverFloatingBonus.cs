@@ -39,7 +39,7 @@ public class DriverFloatingBonus : MonoBehaviour {
                 // A popup is destroyed once its TweenPosition has been disabled.
                 if (objectPool[i] != null && objectPool[i].GetComponent<TweenPosition>().enabled == false)
                 {
-                    GameObject go = objectPool[i] as GameObject;
+                    GameObject go = objectPool[i];
                     Destroy(objectPool[i]);
                     objectPool.Remove(go);
                 }

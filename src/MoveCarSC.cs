@@ -180,13 +180,8 @@ public class MoveCarSC : CollidableObject {
 
         if (other.gameObject.layer == playerLayer && collideWithPlayer)
 		{
-            bool b = true;
-
-            if (b == true)
-            {
-                // Send the direction and position of the collision to the gameManager
-                gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
-            }
+            // Send the direction and position of the collision to the gameManager
+            gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
 		}
 
 		// On player contact the car is tilted, stopped, frozen and made non-collidable so it

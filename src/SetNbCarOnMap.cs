@@ -10,9 +10,6 @@ public class SetNbCarOnMap : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		// The static instance is used below, not this local component.
-		InfiniteObjectGenerator script = GetComponent<InfiniteObjectGenerator>();
-
 		// Higher difficulty lowers the no-collidable start probability and raises cars per
 		// spawner: 0.6 and 7, 0.35 and 9, 0.25 and 10. Any other difficulty leaves the defaults.
 		if (PlayerPrefs.GetInt ("DifficultyLevel") == 1) {
