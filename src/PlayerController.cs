@@ -905,7 +905,7 @@ public class PlayerController : MonoBehaviour
       coefSpeed += coefAccel;
 
       if (speedCar < maxSpeedCar)
-        speedCar = coefSpeed * 20;
+        speedCar = coefSpeed * coefCalcVitesse;
 
       if (coefSpeed > maxSpeedCoeff)
       { coefSpeed = maxSpeedCoeff; }
@@ -986,7 +986,7 @@ public class PlayerController : MonoBehaviour
       { coefSpeed = minSpeedCoeff; }
       //determination the acceleration speed of the car
       if (speedCar > 8f)
-      { speedCar = coefSpeed * 20; }
+      { speedCar = coefSpeed * coefCalcVitesse; }
     }
 
   }
